@@ -72,6 +72,7 @@ public class UiManager : MonoBehaviour
     }
     public void Vibrations()
     {
+        Handheld.Vibrate();
     }
     public void LevelComplete()
     {

@@ -60,7 +60,7 @@ public class reached : MonoBehaviour
     winpanel.SetActive(true);
      if (AudioManager.instance)
     {
-        AudioManager.instance.Play("levelcom");
+        AudioManager.instance.Play("LevelCom");
         UiManager.instance.Vibrations();
     }
                
@@ -75,7 +75,7 @@ public class reached : MonoBehaviour
         StartCoroutine(onlosspanel());
         if (AudioManager.instance)
         {
-            AudioManager.instance.Play("levelfail");
+            AudioManager.instance.Play("LevelFail");
             UiManager.instance.Vibrations();
         }
     }

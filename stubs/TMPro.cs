@@ -1,0 +1,10 @@
+// Stand-in for TextMeshPro's UI text: only its text.
+using UnityEngine;
+
+namespace TMPro
+{
+    public class TextMeshProUGUI : Component
+    {
+        public string text;
+    }
+}
