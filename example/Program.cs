@@ -25,7 +25,7 @@ public static class Host
     };
     static readonly List<GameObject> touching = new();
     static Dictionary<string, string> shown = new();
-    public static GameObject player, draggable;
+    static GameObject player, draggable;
 
     public static void Open()
     {

@@ -174,7 +174,7 @@ namespace UnityEngine
         public static float timeScale = 1, deltaTime, time;
     }
 
-    public enum TouchPhase { Began, Moved }
+    public enum TouchPhase { Moved }
 
     public struct Touch
     {

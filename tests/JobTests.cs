@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ChartboostSDK;
 using UnityEngine;
@@ -62,25 +63,48 @@ public class JobTests : GameTest
         Assert.True(Player.cashParticleWin.isPlaying);
     }
 
-    [Fact]
-    public void Gate_changes_the_cash()
+    [Theory]
+    [InlineData("incremente", 10, 260)]
+    [InlineData("decrease", 10, 240)]
+    [InlineData("multi", 2, 500)]
+    [InlineData("div", 3, 83)]
+    [InlineData("taxes", 15, 213)]
+    [InlineData("rdm_taxes", 15, 287)]
+    [InlineData("fls", 9, 248)]
+    [InlineData("tr", 9, 252)]
+    public void Gate_operations_round_toward_zero(string operation, int number, int cash)
     {
         Start();
-        Run("hit opera incremente 20");
-        Assert.Equal(20, Player.levelCash);
-        Assert.Equal("20$", Player.totalCash.text);
+        Player.levelCash = 250;
+        Run($"hit opera {operation} {number}");
+        Assert.Equal(cash, Player.levelCash);
     }
 
-    [Fact]
-    public void Wealth_tier_follows_the_cash()
+    [Theory]
+    [InlineData(-1, "负债", 0.03, "red", -1, 0)]
+    [InlineData(149, "负债", 0.01, "red", -1, 1)]
+    [InlineData(150, "贫穷", 0.3, "cyan", 7, 1)]
+    [InlineData(300, "贫穷", 0.6, "cyan", 20, 1)]
+    [InlineData(450, "贫穷", 0.9, "cyan", 20, 1)]
+    [InlineData(451, "得体", 1.353, "cyan", 30, 1)]
+    [InlineData(600, "得体", 1.8, "cyan", 30, 1)]
+    [InlineData(800, "富贵", 2.4, "cyan", 40, 0)]
+    [InlineData(1000, "富贵", 3.0, "black", 50, 0)]
+    [InlineData(1001, "富贵", 3.003, "cyan", 60, 0)]
+    public void Tier_edges(int cash, string status, double fill, string colour, int lastMoney, int changeDress)
     {
+        var colours = new Dictionary<string, Color> { ["red"] = Color.red, ["cyan"] = Color.cyan, ["black"] = Color.black };
+        PlayerPrefs.SetInt("ChangeDress", 1);
         Start();
-        Player.levelCash = 150;
+        Player.levelCash = cash;
         Run("wait 0.1");
-        Assert.Equal("贫穷", Player.statusText.text);
-        Assert.True(Shows("bag0"));
-        Assert.True(Shows("CareerMoney7"));
-        Assert.True(Shows("Astronault2"));
+        Assert.Equal(status, Player.statusText.text);
+        Assert.Equal(fill, Player.gaugeImg.fillAmount, 3);
+        Assert.Equal(colours[colour], Player.gaugeImg.color);
+        for (var i = 0; i <= 60; i++)
+            Assert.Equal(i <= lastMoney, Shows("CareerMoney" + i));
+        Assert.Equal(lastMoney >= 0, Shows("bag0"));
+        Assert.Equal(changeDress, PlayerPrefs.GetInt("ChangeDress"));
     }
 
     [Theory]
