@@ -200,6 +200,7 @@ public static class Host
         var camera = Make("camera");
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
+        camera.transform.position = new Vector3(0, 0, -10);
         draggable = Make("draggable");
         draggable.AddComponent<MouseDrag1>();
 
@@ -249,7 +250,7 @@ public static class Host
                 state[o.name + ".offset"] = follower.motion.offset.x.ToString();
             }
             if (o.GetComponent<MouseDrag1>())
-                state[o.name + ".x"] = o.transform.position.x.ToString();
+                state[o.name + ".position"] = $"{o.transform.position.x} {o.transform.position.y} {o.transform.position.z}";
             if (o.GetComponent<ShopItem>())
                 state[o.name + ".collider"] = o.GetComponent<BoxCollider>().enabled ? "+" : "-";
         }

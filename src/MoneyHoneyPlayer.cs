@@ -314,7 +314,7 @@ public class MoneyHoneyPlayer : MonoBehaviour
                 CEO[0].SetActive(false);
                 Judge[0].SetActive(false);
                 NBA[0].SetActive(false);
-                FootballP[1].SetActive(false);
+                FootballP[1].SetActive(true);
                 CEO[1].SetActive(true);
                 Judge[1].SetActive(true);
                 Judge[2].SetActive(true);
@@ -1181,8 +1181,7 @@ public class MoneyHoneyPlayer : MonoBehaviour
 
 
 /// <summary>
-/// Drags the object with the mouse. The second assignment overrides the first, giving a point at
-/// screen y 0 with zero depth.
+/// Drags the object to the mouse's screen x at screen y 0, keeping its depth from the camera.
 /// </summary>
 public class MouseDrag1 : MonoBehaviour
 {
@@ -1192,7 +1191,7 @@ public class MouseDrag1 : MonoBehaviour
         
         transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
 
-transform.position= Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, 0, 0));
+transform.position= Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, 0, mousePositionOffset.z));
        
         
     }

@@ -28,13 +28,13 @@ public class UiManager : MonoBehaviour
         levelNo.text = "关卡 " + PlayerPrefs.GetInt("level",1).ToString();
     }
     /// <summary>
-    /// Below level 5 the saved level tracks the build index. From level 5 on, the counter still
-    /// rises while scenes repeat randomly.
+    /// Below level 4 the saved level tracks the build index. From level 4, the last scene, on, the
+    /// counter still rises while scenes repeat randomly.
     /// </summary>
     public void nextlevel()
     {
         
-            if (PlayerPrefs.GetInt("level") >= 5)
+            if (PlayerPrefs.GetInt("level") >= 4)
             {
             int randomScene = Random.Range(1, 5);
             PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);

@@ -277,11 +277,11 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Drag_moves_the_object_to_the_mouse_x()
+    public void Drag_moves_the_object_to_the_mouse_x_at_its_depth()
     {
         Start();
         Run("drag 100");
-        Assert.Equal(100, Find("draggable").transform.position.x);
+        Assert.Equal(new Vector3(100, 0, 0), Find("draggable").transform.position);
     }
 
     [Theory]

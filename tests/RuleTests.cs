@@ -85,14 +85,12 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Next_level_from_5_opens_a_random_scene_and_the_counter_rises()
+    public void Next_level_from_the_last_scene_opens_a_random_scene_and_the_counter_rises()
     {
         Start(4);
         Run("click ui nextlevel");
-        Assert.Equal((5, 5), (Scene, PlayerPrefs.GetInt("level")));
-        Run("click ui nextlevel");
         Assert.InRange(Scene, 1, 4);
-        Assert.Equal(6, PlayerPrefs.GetInt("level"));
+        Assert.Equal(5, PlayerPrefs.GetInt("level"));
     }
 
     [Fact]
