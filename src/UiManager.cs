@@ -28,7 +28,7 @@ public class UiManager : MonoBehaviour
         levelNo.text = "关卡 " + PlayerPrefs.GetInt("level",1).ToString();
     }
     /// <summary>
-    /// Below level 4 the saved level tracks the build index. From level 4, the last scene, on, the
+    /// Up to level 4 the saved level tracks the build index. From the last scene, level 4, on, the
     /// counter still rises while scenes repeat randomly.
     /// </summary>
     public void nextlevel()
