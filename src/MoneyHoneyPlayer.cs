@@ -135,7 +135,7 @@ public class MoneyHoneyPlayer : MonoBehaviour
                     PlayerAnim[0].SetBool("walk", true);
                     // Mouse X is scaled by 5 and by the degrees-to-radians factor, so a 10-unit
                     // swipe gives about 0.87 units of sideways movement.
-                    mousex = 5 * (Input.GetAxis("Mouse X"))*0.0174532924f;
+                    mousex = 5 * (Input.GetAxis("Mouse X"))*Mathf.Deg2Rad;
                     Debug.Log(mousex);
                     spline.followSpeed = 8f;
                     // The step is clamped first and then the total offset, so the player can never

@@ -253,6 +253,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = (float)Math.PI * 2f / 360f;
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
     }
 
