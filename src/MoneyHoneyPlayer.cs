@@ -1187,11 +1187,11 @@ public class MouseDrag1 : MonoBehaviour
 {
     private void OnMouseDrag()
     {
-        Vector3 mousePositionOffset= Camera.main.WorldToScreenPoint(gameObject.transform.position);
+        Vector3 objectScreenPosition= Camera.main.WorldToScreenPoint(gameObject.transform.position);
         
         transform.position = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z));
 
-transform.position= Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, 0, mousePositionOffset.z));
+transform.position= Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, 0, objectScreenPosition.z));
        
         
     }
