@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of ../shared/JOBS.md, in its order.</summary>
+/// <summary>One test for each thing the game offers, from the menu through the run to the finish, ads and sounds.</summary>
 public class JobTests : GameTest
 {
     [Fact]
