@@ -17,7 +17,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 
 public static class Host
 {
-    /// <summary>Each array as long as the highest index that the scripts read.</summary>
+    /// <summary>Each array just long enough for the highest index that the scripts read.</summary>
     static readonly Dictionary<string, int> lengths = new()
     {
         ["Dresses"] = 37, ["otherPlayers"] = 9, ["CareerMoney"] = 61, ["bag"] = 2, ["Astronault"] = 5, ["CEO"] = 4,
